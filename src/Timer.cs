@@ -92,7 +92,15 @@ public class Timer {
 	public bool RealTime
 	{
 		get {   return realTime;    }
-		set {   realTime = value;   }
+		set 
+		{
+			if (value && !realTime)
+			{
+				// Switching to real time keeps the time left: the deadline counts from now.
+				nextTime = UnityEngine.Time.realtimeSinceStartup + remainingTime;
+			}
+			realTime = value;
+		}
 	}
 	
 	/// Update the Timer! tpf should be the Time.deltaTime.

@@ -38,8 +38,12 @@ public class TimerTests {
 
 	[Fact]
 	public void RealTimeCountdownRollsTheDeadlineForward () {
-		Timer t = new Timer { AutoOff = false, RealTime = true, Time = 1 };
 		int fired = 0;
+		Timer late = new Timer { AutoOff = false, Time = 1, RealTime = true };
+		late.TimeIsUpEvent += () => fired++;
+		late.Update(0);
+		Assert.Equal(0, fired);
+		Timer t = new Timer { AutoOff = false, RealTime = true, Time = 1 };
 		t.TimeIsUpEvent += () => fired++;
 		t.Update(5);
 		Assert.Equal(0, fired);
