@@ -190,9 +190,8 @@ public class Timer {
 			}
 			// Keeps the same fraction left. With 3 of 4 remaining and a new interval of 8, 6
 			// remain.
-			float res = remainingTime * (newTime / ratio);
+			remainingTime = remainingTime * (newTime / ratio);
 			timeToTime = newTime;
-			remainingTime = res;
 		}
 	}
 }
