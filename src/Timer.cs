@@ -178,19 +178,19 @@ public class Timer {
 		}
 		else
 		{
-			float ratio;
+			float divisor;
 			if (Time != 0)	// if division by 0...
 			{
-				ratio = Time;
+				divisor = Time;
 			}
 			else 
 			{
-				ratio = 1;
+				divisor = 1;
 				Debug.LogWarning("Beware: Time was ZERO!");	// you don't want to do this.
 			}
 			// Keeps the same fraction left. With 3 of 4 remaining and a new interval of 8, 6
 			// remain.
-			remainingTime = remainingTime * (newTime / ratio);
+			remainingTime = remainingTime * (newTime / divisor);
 			timeToTime = newTime;
 		}
 	}
